@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Interaction : MonoBehaviour {
+
+    public string text;
+
+    public void interactNow()
+    {
+        TextDialog.setText(text);
+    }
+}
