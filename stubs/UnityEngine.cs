@@ -116,7 +116,7 @@ public static class Host {
         pressed = keys;
         Time.deltaTime = dt;
         Time.time += dt;
-        var scripts = objects.ToList().SelectMany(Scripts).ToList();
+        var scripts = objects.SelectMany(Scripts).ToList();
         scripts.Where(m => !m.started).ToList().ForEach(m => { m.started = true; Call(m, "Start"); });
         contacts.ToList().ForEach(c => Send(c.a, "OnTriggerStay", c.b));
         scripts.ForEach(m => Call(m, "Update"));
