@@ -32,7 +32,7 @@ public class Transform : Component {
     public Vector3 localPosition;
     public Vector3 forward => rotation * new Vector3(0, 0, 1);
     public Vector3 up => rotation * new Vector3(0, 1, 0);
-    public void Rotate(Vector3 degrees) => rotation *= Quaternion.EulerAngles(degrees.x * Mathf.PI / 180, degrees.y * Mathf.PI / 180, degrees.z * Mathf.PI / 180);
+    public void Rotate(Vector3 degrees) { var r = degrees * (Mathf.PI / 180); rotation *= Quaternion.EulerAngles(r.x, r.y, r.z); }
     public void DetachChildren() => Host.objects.Where(o => o.transform.parent == this).ToList().ForEach(o => o.transform.parent = null);
 }
 
